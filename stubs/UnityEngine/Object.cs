@@ -2,6 +2,7 @@
 // Transform). Life-cycle calls and frames come from Engine, the stand-in's host side.
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 
@@ -79,6 +80,19 @@ namespace UnityEngine
 				}
 			}
 			return null;
+		}
+
+		/// <summary>
+		/// The first component whose class has this name, else null.
+		/// </summary>
+		public Component GetComponent(string type)
+		{
+			return components.Find(component => component.GetType().Name == type);
+		}
+
+		public T[] GetComponents<T>() where T : class
+		{
+			return components.OfType<T>().ToArray();
 		}
 
 		public void SetActive(bool value)
