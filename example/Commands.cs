@@ -31,17 +31,17 @@ public static class Commands
 		{
 			return;
 		}
-		if (words[0] == "tap" && words.Length == 2)
+		if (words[0] == "tap" && words.Length == 2 && int.TryParse(words[1], out int eventNo))
 		{
-			tap(int.Parse(words[1]));
+			tap(eventNo);
 		}
 		else if (words[0] == "press" && words.Length >= 2)
 		{
 			press(words[1], words.Length > 2 ? words[2] : null);
 		}
-		else if (words[0] == "wait" && words.Length == 2)
+		else if (words[0] == "wait" && words.Length == 2 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
 		{
-			Engine.run(float.Parse(words[1], CultureInfo.InvariantCulture));
+			Engine.run(seconds);
 		}
 		else if (words[0] == "show")
 		{

@@ -99,6 +99,7 @@ public static class Scenes
 		ui.fadeView.AddComponent<Animator>();
 		ui.rainParticle = child(ui.gameObject, "rainParticle");
 		ui.rainParticle.AddComponent<ParticleSystem>();
+		ui.rainParticle.SetActive(false);
 		ui.myCameraObj = child(ui.gameObject, "camera");
 		ui.myCameraObj.AddComponent<Camera>();
 	}

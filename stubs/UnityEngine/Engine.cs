@@ -11,7 +11,7 @@ namespace UnityEngine
 {
 	public static class Engine
 	{
-		public const int framesPerSecond = 60;
+		private const int framesPerSecond = 60;
 
 		private class Routine
 		{
