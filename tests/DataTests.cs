@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -53,10 +52,7 @@ public class DataTests
 		events.getEventDataCount(6, 1).hintNo = 7;
 		Assert.Equal(2, events.getEventDataHintNo());
 
-		foreach (EscapeEventData row in events.event_list.Where(row => row.hintNo != 0).ToList())
-		{
-			events.setEventDataSaveFlag(row);
-		}
+		Play.reachEveryHint();
 		Assert.Equal(0, events.getEventDataHintNo());
 	}
 

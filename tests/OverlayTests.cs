@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -56,11 +55,7 @@ public class OverlayTests
 		Assert.Equal("Press 3212 on the buttons.", message());
 		Play.run("press HintCommon.onTouchBack");
 
-		EscapeEventDataManager events = MyAppCommon.m_instance.escapeEventDataManager;
-		foreach (EscapeEventData row in events.event_list.Where(row => row.hintNo != 0).ToList())
-		{
-			events.setEventDataSaveFlag(row);
-		}
+		Play.reachEveryHint();
 		Play.run("press GameUICommon.onHintBtn", "press HintAlertCommon.onYesBtn", "wait 1");
 		Assert.Equal("ヒントがありません。", message());
 	}

@@ -69,6 +69,19 @@ public static class Play
 	}
 
 	/// <summary>
+	/// Every row that carries a hint becomes its event's current row, through the game's own
+	/// setEventDataSaveFlag.
+	/// </summary>
+	public static void reachEveryHint()
+	{
+		EscapeEventDataManager events = MyAppCommon.m_instance.escapeEventDataManager;
+		foreach (EscapeEventData row in events.event_list.Where(row => row.hintNo != 0).ToList())
+		{
+			events.setEventDataSaveFlag(row);
+		}
+	}
+
+	/// <summary>
 	/// The game as saved, read back by the game's own save manager.
 	/// </summary>
 	public static GameSaveData saved()
