@@ -942,12 +942,12 @@ public class EventSpriteCommon : MonoBehaviour
           else if (e_data.dispFlag)
           {
                // 表示
-               spriteRenderer.color = new Color(255, 255, 255, 255);
+               spriteRenderer.color = new Color(1f, 1f, 1f, 1f);
           }
           else
           {
                // 非表示
-               spriteRenderer.color = new Color(255, 255, 255, 0);
+               spriteRenderer.color = new Color(1f, 1f, 1f, 0f);
           }
 
           // Only coordinates below 500 on both axes are applied. Values of 500 or more keep the

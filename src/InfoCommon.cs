@@ -53,7 +53,7 @@ public class InfoCommon : MonoBehaviour
 
 	public void onInfoBtn2()
 	{
-		Application.OpenURL("https://play.google.com/store/apps/developer?id=SampleStudio&amp;hl=ja");
+		Application.OpenURL("https://play.google.com/store/apps/developer?id=SampleStudio&hl=ja");
 	}
 
 	public void onInfoBtn3()
