@@ -8,8 +8,7 @@ public class HomeTests
 	[Fact]
 	public void newGameFadesIntoTheFirstMap()
 	{
-		Play.start();
-		Play.run("press HomeCommon.onBtn1", "wait 1");
+		Play.newGame();
 		Assert.Equal(new[] { "GameScene", "Map1Scene" }, Engine.scenes);
 		Assert.True(Play.clickable(1));
 	}
