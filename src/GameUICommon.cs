@@ -298,7 +298,7 @@ public class GameUICommon : MonoBehaviour
 
 		// Maps the slot on the current page to a list index: page 2, slot 3 gives (2-1)*4 + (3-1)
 		// = 6.
-		EscapeItemData data = getItemList[((nowPageNo - 1) * 4) +(btnNo - 1)];
+		EscapeItemData data = getItemList[((nowPageNo - 1) * itemWakuCount) + (btnNo - 1)];
 
 		// Tapping the already equipped item unequips it; tapping any other item equips it.
 		bool changeFlag = false;
@@ -367,7 +367,7 @@ public class GameUICommon : MonoBehaviour
 	{
 		// Ceiling division by the slot count: 5 items give (5-1)/4 + 1 = 2 pages. An empty list
 		// gives (-1)/4 + 1 = 1, since integer division truncates toward zero.
-		maxPageNo = ((getItemList.Count - 1) / 4) + 1;
+		maxPageNo = ((getItemList.Count - 1) / itemWakuCount) + 1;
 		// Clamps the page after items are removed so the bar never points past the last page.
 		if (nowPageNo > maxPageNo)
 		{
@@ -399,13 +399,13 @@ public class GameUICommon : MonoBehaviour
 		int itemCount = 0;
 
 		// Items left from the start of this page, capped at four: 6 items on page 2 leave 2.
-		int dispCount = getItemList.Count - (nowPageNo - 1) * 4;
-		if (dispCount > 4)
+		int dispCount = getItemList.Count - (nowPageNo - 1) * itemWakuCount;
+		if (dispCount > itemWakuCount)
 		{
-			dispCount = 4;
+			dispCount = itemWakuCount;
 		}
 
-		for (int i = ((nowPageNo - 1) * 4); i < dispCount + ((nowPageNo - 1) * 4); i++)
+		for (int i = ((nowPageNo - 1) * itemWakuCount); i < dispCount + ((nowPageNo - 1) * itemWakuCount); i++)
 		{
 			GameObject itemBtn = itemList[itemCount];
 
