@@ -115,8 +115,7 @@ public class GameUICommon : MonoBehaviour
 
 		itemName = null;
 
-		List<GameObject> itemList;
-		itemList = new List<GameObject>();
+		List<GameObject> itemList = new List<GameObject>();
 		itemList.Add(item1);
 		itemList.Add(item2);
 		itemList.Add(item3);
@@ -256,8 +255,8 @@ public class GameUICommon : MonoBehaviour
 
 		if (nowPersonObj != null)
 		{
-			PersonCommonBase PersonCommonbase = nowPersonObj.GetComponent<PersonCommonBase>();
-			PersonCommonbase.closePersonView();
+			PersonCommonBase personCommonBase = nowPersonObj.GetComponent<PersonCommonBase>();
+			personCommonBase.closePersonView();
 		}
 	}
 
@@ -389,8 +388,7 @@ public class GameUICommon : MonoBehaviour
 		equipItemData = null;
 		itemWaku.SetActive(false);
 
-		List<GameObject> itemList;
-		itemList = new List<GameObject>();
+		List<GameObject> itemList = new List<GameObject>();
 		itemList.Add(item1);
 		itemList.Add(item2);
 		itemList.Add(item3);
