@@ -185,7 +185,7 @@ public class EventSpriteCommon : MonoBehaviour
      /// This only applies the progress change. The lock stays until something calls
      /// endActionNormal.
      /// </summary>
-     IEnumerator DelayMethod1(float waitTime)
+     IEnumerator DelayMethodProgress(float waitTime)
      {
           yield return new WaitForSeconds(waitTime);
           changeEventProgress();
@@ -193,7 +193,7 @@ public class EventSpriteCommon : MonoBehaviour
      /// <summary>
      /// This only releases the lock and runs the follow-up, with no progress change.
      /// </summary>
-     IEnumerator DelayMethod2(float waitTime)
+     IEnumerator DelayMethodEnd(float waitTime)
      {
           yield return new WaitForSeconds(waitTime);
           endActionNormal();
@@ -354,8 +354,8 @@ public class EventSpriteCommon : MonoBehaviour
                     // The progress change fires at 0.5 s and the lock is released at 1 s, without
                     // a second progress change. Using DelayMethodAll here as well would apply the
                     // progress twice.
-                    StartCoroutine(DelayMethod1(0.5f));
-                    StartCoroutine(DelayMethod2(1f));
+                    StartCoroutine(DelayMethodProgress(0.5f));
+                    StartCoroutine(DelayMethodEnd(1f));
                }
           }
           else if (event_data.eventNo == 92 && event_data.eventCount == 0)
@@ -425,8 +425,8 @@ public class EventSpriteCommon : MonoBehaviour
                {
                     // Same split timing as events 83 to 85: the change happens at 0.5 s and the
                     // release at 1 s.
-                    StartCoroutine(DelayMethod1(0.5f));
-                    StartCoroutine(DelayMethod2(1f));
+                    StartCoroutine(DelayMethodProgress(0.5f));
+                    StartCoroutine(DelayMethodEnd(1f));
                }
           }
           else if (event_data.eventNo == 116 && event_data.eventCount == 0)
