@@ -1040,7 +1040,7 @@ public class EventSpriteCommon : MonoBehaviour
                // イベントの状態を変更するならtrue
                EscapeEventData after_event_data = this.escapeEventDataManager.getEventDataCount(event_data.eventNo, event_data.afterCountNo);
                // 自イベント画像の変更
-              this.changeEventSprite(after_event_data, this.gameObject);
+               this.changeEventSprite(after_event_data, this.gameObject);
                // イベント状態の変更  
                this.escapeEventDataManager.setEventDataSaveFlag(after_event_data);
           }
