@@ -44,7 +44,7 @@ public class MyAppCommon : MonoBehaviour {
 			
 			// vSync ties frames to the display refresh. Audio fades step once per frame.
 			QualitySettings.vSyncCount = 1;
-            Application.targetFrameRate = 60;
+			Application.targetFrameRate = 60;
 			
 			// Created but not filled here; initList must run before any event lookup.
 			escapeEventDataManager = new EscapeEventDataManager();

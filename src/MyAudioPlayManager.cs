@@ -155,8 +155,8 @@ public class MyAudioPlayManager : MonoBehaviour {
 			fadeoutbgmVolume = 0.0f;
 			seVolume = 1.0f;
 			
-				// Music is on by default.
-				bgmFlag = true;
+			// Music is on by default.
+			bgmFlag = true;
 		}
 	}
 	
